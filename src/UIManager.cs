@@ -720,7 +720,7 @@ public class UIManager : MonoBehaviour {
 				
 			case 1:
 				title = "Sharp teeth";
-				Social.ReportProgress("ACHIEVEMENT_1_ID", 100.0f, (bool success) => {});
+				Social.ReportProgress("ACHIEVEMENT_2_ID", 100.0f, (bool success) => {});
 				break;
 				
 			case 2:

@@ -261,6 +261,7 @@ public class gameManager : MonoBehaviour
 		StartCoroutine (ShowGameOverUI ());
 		_player.GetComponent <Animator> ().Play ("swimDead");
 		KillObstacle.DestroyCallback -= new KillObstacle.onDestroy(OnPlayerKill);
+		KillBigFish.DestroyCallback -= new KillBigFish.onDestroy(OnPlayerKill);
 		BigFishIA.SendKillByBigFish -= new System.Action(OnPlayerKill);
 
         //GUARDAR DATOS
@@ -439,6 +440,7 @@ public class gameManager : MonoBehaviour
 		objTile.tileGenerator();
 
 		KillObstacle.DestroyCallback += new KillObstacle.onDestroy(OnPlayerKill);
+		KillBigFish.DestroyCallback += new KillBigFish.onDestroy(OnPlayerKill);
 		BigFishIA.SendKillByBigFish += new System.Action(OnPlayerKill);
 
 		gameStarted = true;
