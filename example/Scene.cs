@@ -17,7 +17,7 @@ public class Scene {
 	public GameObject[] Bombs;
 	UIPopUp[] _popups;
 	GameObject[] _shown;
-	float[] _backShown = new float[11];
+	float[] _backShown;
 
 	public Scene () {
 		UnityPlayer.Load (Build);
@@ -141,6 +141,7 @@ public class Scene {
 			foregrounds[i] = front.transform;
 		}
 		GameObject[] backs = new GameObject[11];
+		_backShown = new float[backs.Length];
 		for (int i = 0; i < backs.Length; i++) {
 			backs[i] = Make ("BackScreen" + i, null, 1280, 960, false);
 			backs[i].AddComponent<Animator> ();
