@@ -199,7 +199,7 @@ public class BigFishIA : MonoBehaviour, IRecycle {
 		} 
 		else
 		{
-			if(_audioSource.isPlaying && _openMouthClip)
+			if(_openMouthClip)
 			{
 				_audioSource.Stop ();
 				_openMouthClip = false;
@@ -294,7 +294,7 @@ public class BigFishIA : MonoBehaviour, IRecycle {
 		_anim.speed = normalizeDistanceY +1;
 
 		float ely = 0;
-		float rzR = transform.rotation.z;
+		float rzR = Mathf.Asin (transform.rotation.z) * 2;
 
 		bool arrive = false;
 		float elr = 0;
@@ -319,10 +319,8 @@ public class BigFishIA : MonoBehaviour, IRecycle {
 
 			if(arrive)
 			{
-				elr = elasticityAnim(0, transform.rotation.z, 0.9f, 0.005f, elr);
+				elr = elasticityAnim(0, Mathf.Asin (transform.rotation.z) * 2, 0.9f, 0.005f, elr);
 				rzR += elr;
-				// rotation.z is a quaternion component, not an angle, yet here it is multiplied by
-				// Rad2Deg as though it were radians.
 				transform.rotation = Quaternion.Euler(0,0,rzR * Mathf.Rad2Deg);
 
 				tmpA = Mathf.Round(rzR * Mathf.Rad2Deg);

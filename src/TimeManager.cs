@@ -59,7 +59,7 @@ public class TimeManager : MonoBehaviour {
 		while(Time.timeScale < 0.9f)
 		{
 			// Unscaled delta is used because timeScale is the value being changed here.
-			Time.timeScale = Mathf.Lerp(Time.timeScale, 1f, Time.unscaledDeltaTime / 1f);
+			Time.timeScale = Mathf.Lerp(Time.timeScale, 1f, Time.unscaledDeltaTime / time);
 			yield return null;
 		}
 		// Time ends at 0, which is the state touchDetected in gameManager waits for before

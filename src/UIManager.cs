@@ -222,10 +222,9 @@ public class UIManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Unity only calls OnDisable, so this method is never invoked by the engine and the
-	/// subscriptions made in Awake stay attached.
+	/// Releases the subscriptions made in Awake, which runs only once, so they last until destroy.
 	/// </summary>
-	void Onisable () {
+	void OnDestroy () {
 		gameManager.SendAchievement -= ShowAchievements;
 		TouchDelegate.QuitDetected -= ShowGiveUp;
 	}
@@ -285,12 +284,13 @@ public class UIManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Runs when returning to the menu after a run. The rewarded-video handler is added again on
-	/// each call while ads are ready; HideChangeColor removes one copy per call.
+	/// Runs when returning to the menu after a run. The rewarded-video handler is kept to one copy
+	/// while ads are ready; HideChangeColor removes it.
 	/// </summary>
 	public void MountSameGameType(){
 		if (!(gameManager.NOADS)) {
 			if (Advertisement.IsReady ("rewardedVideo")) {
+				UnityAds.SendRewardVideo -= HideChangeColor;
 				UnityAds.SendRewardVideo += HideChangeColor;
 				// Shows the change-color popup every third run, for example at counts 3, 6 and 9;
 				// count 0 is excluded.
@@ -925,7 +925,7 @@ public class UIManager : MonoBehaviour {
 				// With nothing cached, this requests an ad for next time and goes straight to the
 				// game-over panel.
 				Chartboost.cacheInterstitial (CBLocation.HomeScreen);
-				ShowGameOver ();
+				didCloseInterstitial (CBLocation.HomeScreen);
 			}
 		}
 
@@ -944,7 +944,7 @@ public class UIManager : MonoBehaviour {
 				Chartboost.showInterstitial (CBLocation.GameOver);
 			} else {
 				Chartboost.cacheInterstitial (CBLocation.GameOver);
-				ShowGameOver ();
+				didCloseInterstitial (CBLocation.GameOver);
 			}
 		}
 
@@ -1146,7 +1146,7 @@ public class UIManager : MonoBehaviour {
 		if (dir == ANIMDIRECTION.top) {
 			
 			//Loop The animation
-			while (timer < duration) {
+			while (timer < 1f) {
 				
 				//Update The timer
 				timer += Time.deltaTime / duration;
@@ -1169,7 +1169,7 @@ public class UIManager : MonoBehaviour {
 		if (dir == ANIMDIRECTION.right) {
 			
 			//Loop The animation
-			while (timer < duration) {
+			while (timer < 1f) {
 				
 				//Update The timer
 				timer += Time.deltaTime / duration;

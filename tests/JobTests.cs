@@ -239,6 +239,13 @@ public class JobTests {
 		string printed = Launch.Output (scene.Ui.appQuit);
 		Assert.True (UnityPlayer.quit);
 		Assert.InRange (printed.IndexOf ("showInterstitial GameOver"), 0, printed.IndexOf ("[Application] Quit"));
+
+		// A destroyed canvas no longer hears the back key.
+		scene = Launch.Menu (Launch.Fresh ());
+		Object.Destroy (scene.Ui.gameObject);
+		UnityPlayer.Key (KeyCode.Escape);
+		scene.Frame ();
+		Assert.False (scene.Ui.PanelGiveUp.activeSelf);
 	}
 
 	[Fact]
