@@ -239,6 +239,7 @@ public class gameManager : MonoBehaviour
 			if(Time.timeScale == 0 && Input.anyKeyDown)
 			{
 				_timeManager.ManipulateTime (1f, 1f);
+				PlaceObjects ();
 				ResetGame ();
 			}
 		}

@@ -165,18 +165,21 @@ public class JobTests {
 	public void ATapRestartsAndEveryThirdReplayOffersTheVideo () {
 		Scene scene = Launch.Menu (Launch.Fresh ());
 		Launch.Run (scene);
-		Launch.Hit (scene);
+		scene.Tap (600, 425);
 		Launch.Until (scene, () => Time.timeScale == 0);
 		scene.Tap (600, 300);
+		Launch.Until (scene, () => Launch.Fish ().transform.position.x == 1200);
 		Assert.True (gameManager.gameStarted);
 
 		Launch.Hit (scene);
+		Launch.Until (scene, () => Time.timeScale == 0);
+		UIManager ui = scene.Ui;
+		Assert.Equal (Scene.Number (ui.PanelCurDigits, ui.CurDigits), Scene.Number (ui.PanelGameOver, ui.ScoreDigits));
 		Launch.Replay (scene);
-		Assert.False (scene.Ui.PanelChangeColor.activeSelf);
+		Assert.False (ui.PanelChangeColor.activeSelf);
 		Launch.Run (scene);
 		Launch.Hit (scene);
 		Launch.Replay (scene);
-		UIManager ui = scene.Ui;
 		Assert.False (ui.PanelGameOver.activeSelf);
 		Assert.True (ui.BTPress.activeSelf);
 		Assert.Null (Launch.Fish ());
