@@ -77,11 +77,11 @@ public class BigFishIA : MonoBehaviour, IRecycle {
 		_audioSource = GetComponent <AudioSource> ();
 
 		// Colors are split over the inactivity window; example 1 s / 3 colors gives about 0.33.
-		_colorModule = (float)_secondsInactivity / (float)dangerColor.Length;
+		_colorModule = (float)_secondsInactivity / dangerColor.Length;
 		_anim = transform.GetChild(0).GetComponent<Animator>();
 
-		GameObject bubble1 = Instantiate(ScreenParticle) as GameObject;
-		_screenBubbles = bubble1.GetComponent <ParticleSystem> ();
+		GameObject bubbles = Instantiate(ScreenParticle) as GameObject;
+		_screenBubbles = bubbles.GetComponent <ParticleSystem> ();
 	}
 
 
@@ -271,15 +271,8 @@ public class BigFishIA : MonoBehaviour, IRecycle {
 	{
 		_isMoving = true;
 
-		float touchY = posY;
-		float touchX = posX;
-
-		float camDis = posY - transform.position.y;
-		Vector3 mouse = new Vector3(posX, posY, camDis);
-
-
-		float AngleRad = Mathf.Atan2(mouse.y - transform.position.y, mouse.x - transform.position.x);
-		float angle = (180/ Mathf.PI) * AngleRad;
+		float AngleRad = Mathf.Atan2(posY - transform.position.y, posX - transform.position.x);
+		float angle = AngleRad * Mathf.Rad2Deg;
 		Quaternion lookAt = Quaternion.Euler(0,0,angle);
 
 		//rotation fix
@@ -289,7 +282,7 @@ public class BigFishIA : MonoBehaviour, IRecycle {
 
 		// Maps the tap's x to 0..1 between rest x and the screen edge, so the fish moves back up
 		// to 500 units.
-		float normalizeDistance = (touchX - _startPosX) / (pixelPerfectCamera.nativeResolution.x - _startPosX);
+		float normalizeDistance = (posX - _startPosX) / (pixelPerfectCamera.nativeResolution.x - _startPosX);
 		float normalizeDistanceY = transform.position.y / 1250;
 		_anim.speed = normalizeDistanceY +1;
 
@@ -298,21 +291,21 @@ public class BigFishIA : MonoBehaviour, IRecycle {
 
 		bool arrive = false;
 		float elr = 0;
-		float tmpA = 0;
-		float tmpB = 0;
+		float roundedAngle = 0;
+		float lastRoundedAngle = 0;
 		int cont = 0;
 		// The move ends after 50 frames counted from the first frame the rounded rotation stops
 		// changing once the fish arrives.
 		while(cont < 50)
 		{		
 			//Animation emulator
-			ely = elasticityAnim(touchY, transform.position.y, 0.9f, 0.009f, ely);
+			ely = elasticityAnim(posY, transform.position.y, 0.9f, 0.009f, ely);
 
 
 			float lerpX = Mathf.Lerp(transform.position.x, _startPosX - (normalizeDistance * 500), Time.deltaTime * 5);	
 			transform.position = new Vector3(lerpX, transform.position.y + ely, transform.position.z);
 
-			if(Mathf.Abs( touchY - transform.position.y) < 10f)
+			if(Mathf.Abs( posY - transform.position.y) < 10f)
 			{
 				arrive = true;
 			}
@@ -323,8 +316,8 @@ public class BigFishIA : MonoBehaviour, IRecycle {
 				rzR += elr;
 				transform.rotation = Quaternion.Euler(0,0,rzR * Mathf.Rad2Deg);
 
-				tmpA = Mathf.Round(rzR * Mathf.Rad2Deg);
-				if(tmpA == tmpB)
+				roundedAngle = Mathf.Round(rzR * Mathf.Rad2Deg);
+				if(roundedAngle == lastRoundedAngle)
 				{
 					cont ++;
 				}
@@ -333,7 +326,7 @@ public class BigFishIA : MonoBehaviour, IRecycle {
 					cont ++;
 				}
 					
-				tmpB = Mathf.Round(rzR * Mathf.Rad2Deg);
+				lastRoundedAngle = roundedAngle;
 
 			}
 
@@ -376,7 +369,7 @@ public class BigFishIA : MonoBehaviour, IRecycle {
 		}
 
 		_timeElapsed = Time.time;
-		_colorModule = (float)_secondsInactivity / (float)dangerColor.Length;
+		_colorModule = (float)_secondsInactivity / dangerColor.Length;
 		_colorIndex = 0;
 		_dangerZone = false;
 		SendSafe();
