@@ -455,29 +455,29 @@ public class UIManager : MonoBehaviour {
 		//Local Var
 		int numberofdigits = Mathf.Max(1, (int)Mathf.Floor(Mathf.Log10(number) + 1));
 		int multiplier = 10;
-		int digest = 0;
+		int digit = 0;
 		int lastdigit = 0;
 
 		//Loop over the digits
 		for (int q=0; q < numberofdigits; q++) {
 
 			//Get The remainder
-			digest = number % multiplier;
+			digit = number % multiplier;
 
 			//Decrease the lastresult
-			digest -= lastdigit;
+			digit -= lastdigit;
 
 			//Set the last result accoding with the multiplier
 			lastdigit = number % multiplier;
 
 			//Keep dividing the digit bye 10 until we not find muliply dividers
-			while (digest >= 10) digest /= 10;
+			while (digit >= 10) digit /= 10;
 
 			//Do when the digits are not found
 			ScoreDigits [q].SetActive (true);
 
 			//Print Sprites accoding to the number
-			_ScoreDigitsImage[q].overrideSprite = numbers [digest];
+			_ScoreDigitsImage[q].overrideSprite = numbers [digit];
 
 			//Increement the Multiplier
 			multiplier *= 10;
@@ -526,7 +526,7 @@ public class UIManager : MonoBehaviour {
 		//Local Var
 		int numberofdigits = (int)Mathf.Floor(Mathf.Log10(number) + 1);
 		int multiplier = 10;
-		int digest = 0;
+		int digit = 0;
 		int lastdigit = 0;
 
 		// Shifts the label 100 units right for each extra digit: 1 digit gives x=350, 3 digits
@@ -537,22 +537,22 @@ public class UIManager : MonoBehaviour {
 		for (int q=0; q < numberofdigits; q++) {
 			
 			//Get The remainder
-			digest = number % multiplier;
+			digit = number % multiplier;
 			
 			//Decrease the lastresult
-			digest -= lastdigit;
+			digit -= lastdigit;
 			
 			//Set the last result accoding with the multiplier
 			lastdigit = number % multiplier;
 			
 			//Keep dividing the digit bye 10 until we not find muliply dividers
-			while (digest >= 10) digest /= 10;
+			while (digit >= 10) digit /= 10;
 			
 			//Do when the digits are not found
 			TryDigits [q].SetActive (true);
 			
 			//Print Sprites accoding to the number
-			_TryDigitsImage[q].overrideSprite = numbers [digest];
+			_TryDigitsImage[q].overrideSprite = numbers [digit];
 			
 			//Increement the Multiplier
 			multiplier *= 10;
@@ -584,29 +584,29 @@ public class UIManager : MonoBehaviour {
 		//Local Var
 		int numberofdigits = (int)Mathf.Floor(Mathf.Log10(number) + 1);
 		int multiplier = 10;
-		int digest = 0;
+		int digit = 0;
 		int lastdigit = 0;
 		
 		//Loop over the digits
 		for (int q=0; q < numberofdigits; q++) {
 			
 			//Get The remainder
-			digest = number % multiplier;
+			digit = number % multiplier;
 			
 			//Decrease the lastresult
-			digest -= lastdigit;
+			digit -= lastdigit;
 			
 			//Set the last result accoding with the multiplier
 			lastdigit = number % multiplier;
 			
 			//Keep dividing the digit bye 10 until we not find muliply dividers
-			while (digest >= 10) digest /= 10;
+			while (digit >= 10) digit /= 10;
 			
 			//Do when the digits are not found
 			CurDigits [q].SetActive (true);
 			
 			//Print Sprites accoding to the number
-			_CurDigitsImage[q].overrideSprite = numbers [digest];
+			_CurDigitsImage[q].overrideSprite = numbers [digit];
 			
 			//Increement the Multiplier
 			multiplier *= 10;
@@ -637,7 +637,7 @@ public class UIManager : MonoBehaviour {
 			//Local Var
 			int numberofdigits = (int)Mathf.Floor(Mathf.Log10(number) + 1);
 			int multiplier = 10;
-			int digest = 0;
+			int digit = 0;
 			int lastdigit = 0;
 
 			//Readjust The Posiotion of the star
@@ -647,22 +647,22 @@ public class UIManager : MonoBehaviour {
 			for (int i=0; i < numberofdigits; i++) {
 
 				//Get The remainder
-				digest = number % multiplier;
+				digit = number % multiplier;
 
 				//Decrease the lastresult
-				digest -= lastdigit;
+				digit -= lastdigit;
 
 				//Set the last result accoding with the multiplier
 				lastdigit = number % multiplier;
 
 				//Keep dividing the digit bye 10 until we not find muliply dividers
-				while (digest >= 10) digest/=10;
+				while (digit >= 10) digit/=10;
 
 				//Do when the digits are not found
 				digits[i].SetActive(true);
 
 				//Print Sprites accoding to the number
-				_digitsImage[i].overrideSprite = numbers[digest];
+				_digitsImage[i].overrideSprite = numbers[digit];
 
 				//Increement the Multiplier
 				multiplier *= 10;
@@ -1122,9 +1122,6 @@ public class UIManager : MonoBehaviour {
 		//Create float timer
 		float timer = 0;
 		
-		//Get final position
-		float finalPos = moveTo;
-		
 		//Reenable animation - reset to initial  pos
 		switch (dir) {
 			
@@ -1152,7 +1149,7 @@ public class UIManager : MonoBehaviour {
 				timer += Time.deltaTime / duration;
 				
 				//Update ob Position
-				float posY = from + bounceType.Evaluate (timer) * (finalPos + from * back);
+				float posY = from + bounceType.Evaluate (timer) * (moveTo + from * back);
 				
 				// GO to posY
 				ob.anchoredPosition = new Vector2 (ob.anchoredPosition.x, posY);
@@ -1175,7 +1172,7 @@ public class UIManager : MonoBehaviour {
 				timer += Time.deltaTime / duration;
 				
 				//Update ob Position
-				float posX = from + bounceType.Evaluate (timer) * (finalPos + from * back);
+				float posX = from + bounceType.Evaluate (timer) * (moveTo + from * back);
 				
 				// GO to posX
 				ob.anchoredPosition = new Vector2 (posX, ob.anchoredPosition.y);
