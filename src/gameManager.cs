@@ -377,8 +377,7 @@ public class gameManager : MonoBehaviour
 		_distanceRewardCounter = 0;
 		_distanceBackAnimation = 0f;
 
-		AudioSource[] s = _player.GetComponents<AudioSource> ();
-		foreach(AudioSource a in s)
+		foreach(AudioSource a in _player.GetComponents<AudioSource> ())
 		{
 			a.Play ();
 			a.volume  = 1;
@@ -393,9 +392,9 @@ public class gameManager : MonoBehaviour
 		objectsVelocity.setVelocity.x = GAMESPPED;
 		// The offset is written onto the prefab before it is instantiated, so BigFishIA.Awake and
 		// Restart read these values.
-		BigFishIA datPlayer = bigFishPrefab.GetComponent <BigFishIA> ();
-		datPlayer.playerPosition = playerSpawner.transform;
-		datPlayer.playerOffset = bigFishAndPlayerOffset;
+		BigFishIA prefabFish = bigFishPrefab.GetComponent <BigFishIA> ();
+		prefabFish.playerPosition = playerSpawner.transform;
+		prefabFish.playerOffset = bigFishAndPlayerOffset;
 		_bigFish = gameObjectUtil.Instantiate(bigFishPrefab, new Vector3(BigFishSpawner.position.x, BigFishSpawner.position.y, 50f));
 		_tries++;
 		counterTry (_tries);
