@@ -13,7 +13,7 @@ public class pixelPerfectCamera : MonoBehaviour
 		if(mainCamera.orthographic) {
 			// Scales to fit native width; the ortho size then gives the same world width of 2560
 			// on any screen.
-			scale = (Screen.width)/nativeResolution.x;
+			scale = Screen.width/nativeResolution.x;
 			pixelsToUnits *= scale;
 			float desiredOrtho = Screen.height/2f/pixelsToUnits;
 			mainCamera.orthographicSize = desiredOrtho;
@@ -29,10 +29,9 @@ public class pixelPerfectCamera : MonoBehaviour
 		float safeArea = 0.75f;
 		Gizmos.color = Color.cyan;
 		Gizmos.DrawWireCube(new Vector3(transform.position.x, (nativeResolution.y/2), transform.position.z), new Vector3(nativeResolution.x, nativeResolution.y, -100));
-		float height = Camera.main.orthographicSize * safeArea * 2f;
 
 		Gizmos.color = Color.red;
-		Gizmos.DrawWireCube(new Vector3(transform.position.x, (nativeResolution.y/2) * safeArea, transform.position.z), new Vector3((nativeResolution.x), (nativeResolution.y * safeArea), -100));
+		Gizmos.DrawWireCube(new Vector3(transform.position.x, (nativeResolution.y/2) * safeArea, transform.position.z), new Vector3(nativeResolution.x, nativeResolution.y * safeArea, -100));
 	}
 
 
